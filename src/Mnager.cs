@@ -56,7 +56,7 @@ public class Mnager : MonoBehaviour
         {
             playerObje[0].transform.Translate(44.8f, 0, 0);
             playerObje[1].transform.Translate(44.8f, 0, 0);
-            if (isAnomaly && stage < 10)
+            if (isAnomaly && stage < 9)
             {
                 stage++;
 

@@ -45,7 +45,8 @@ public class Tests
     public void StageNineLeadsToTheEnd()
     {
         var c = new Corridor();
-        while (c.Stage < 9) Cross(c, c.Anomaly >= 0 ? "left" : "right");
+        while (c.Stage < 9 || c.Anomaly < 0) Cross(c, c.Anomaly >= 0 || c.Stage == 9 ? "left" : "right");
+        Cross(c, "left");
         c.Play("right 900");
         Assert.True(X(c.player) > 22);
         Assert.Equal("EndScene", SceneManager.loadedScene);
